@@ -40,7 +40,7 @@ namespace Aldario.PdfViewer.UI.Desktop.Controls
             var openFileDialog = new OpenFileDialog
             {
                 Multiselect = false,
-                Filter = Resources.OpenDialogFilter
+                Filter = Properties.Resources.OpenDialogFilter
             };
             bool? result = openFileDialog.ShowDialog();
 
@@ -54,7 +54,7 @@ namespace Aldario.PdfViewer.UI.Desktop.Controls
                 {
                     // OpenDocument already shows its own load errors, so this only catches what
                     // escapes it.
-                    MessageBox.Show(e.Message, Resources.ErrorHeader, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    MessageBox.Show(e.Message, Properties.Resources.ErrorHeader, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             }
         }
