@@ -110,6 +110,7 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
                 if (SetProperty(ref _selectedBookmarkViewModel, value))
                 {
                     _logger.Debug("SelectedBookmark = '{0}'", value?.PdfBookmarkModel?.PdfBookmark?.Title ?? "(null)");
+                    MainViewModel.CurrentBookmark = value;
                 }
             }
         }
