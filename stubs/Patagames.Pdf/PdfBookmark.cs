@@ -33,6 +33,8 @@ namespace Patagames.Pdf.Net {
 			{
 				Action = new PdfAction(ActionTypes.Uri, uriNode.Uri);
 			}
+			// The exact type, since PdfPig's external and embedded-file nodes derive from
+			// DocumentBookmarkNode but point into other files.
 			else if (node.GetType() == typeof(DocumentBookmarkNode) && ((DocumentBookmarkNode)node).PageNumber > 0)
 			{
 				// PdfPig numbers pages from 1; a number of 0 means there is no page to go to.
