@@ -107,9 +107,9 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
                 try
                 {
                     // Copies the file on disk rather than writing the loaded document, so the copy
-                    // matches the file as last stored. File.Copy does not overwrite, so choosing
-                    // an existing file ends in the error box.
-                    File.Copy(pdfDocumentViewModel.PdfDocumentModel.Path, saveFileDialog.FileName);
+                    // matches the file as last stored. An existing file is overwritten, as the
+                    // dialog has already asked.
+                    File.Copy(pdfDocumentViewModel.PdfDocumentModel.Path, saveFileDialog.FileName, true);
                     _logger.Info("Document has been saved as a new file.");
                 }
                 catch (Exception e)

@@ -7,6 +7,7 @@ using Patagames.Pdf.Net;
 using Patagames.Pdf.Net.EventArguments;
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
@@ -26,6 +27,8 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
         private bool _caseSensitive;
 
         private string _searchTerm;
+
+        private int _searchNumber;
 
         #endregion Private fields
 
@@ -111,8 +114,11 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
 
             _logger.Info("A new search operation shall be executed.");
 
-            // Results of an earlier search are dropped, including those from other documents.
+            // Results of an earlier search are dropped, including those from other documents, and
+            // its later hits are ignored.
             SearchResults.Clear();
+            var searchNumber = ++_searchNumber;
+            var pdfDocumentModel = MainViewModel.CurrentDocument.PdfDocumentModel;
 
             var findFlags = getFindFlags(CaseSensitive, WholeWord);
 
@@ -129,9 +135,9 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
             {
                 // A separate PdfSearch is started per term; hits of all terms are appended to the
                 // same result list in arrival order.
-                var pdfSearch = new PdfSearch(MainViewModel.CurrentDocument.PdfDocumentModel.PdfDocument);
+                var pdfSearch = new PdfSearch(pdfDocumentModel.PdfDocument);
 
-                pdfSearch.FoundTextAdded += PdfSearch_FoundTextAdded;
+                pdfSearch.FoundTextAdded += (sender, e) => PdfSearch_FoundTextAdded(e, pdfDocumentModel, searchNumber);
                 pdfSearch.Start(singleSearchTerm, findFlags);
             }
 
@@ -156,22 +162,28 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
 
         /// <summary>
         /// The hit is added through the dispatcher because SearchResults is bound to the UI and
-        /// this handler may not run on the UI thread.
+        /// this handler may not run on the UI thread. The hit keeps the searched document.
         /// </summary>
-        private void PdfSearch_FoundTextAdded(object sender, FoundTextAddedEventArgs e)
+        private void PdfSearch_FoundTextAdded(FoundTextAddedEventArgs e, PdfDocumentModel pdfDocumentModel, int searchNumber)
         {
             _logger.Debug("Found '{0}'.", e.FoundText);
 
             if (Application.Current.Dispatcher != null)
             {
-                // The current document is read when the queued action runs, not when the hit was
-                // found.
+                // Hits of an earlier search, or of a document closed since, are dropped.
                 Application.Current.Dispatcher.BeginInvoke(
-                    new Action(() => SearchResults.Add(
-                        new SearchResultItemViewModel(
-                                new SearchResultItemModel(
-                                        e.FoundText,
-                                        MainViewModel.CurrentDocument.PdfDocumentModel)))));
+                    new Action(() =>
+                    {
+                        if (searchNumber == _searchNumber
+                            && MainViewModel.OpenDocuments.Any(doc => doc.PdfDocumentModel == pdfDocumentModel))
+                        {
+                            SearchResults.Add(
+                                new SearchResultItemViewModel(
+                                        new SearchResultItemModel(
+                                                e.FoundText,
+                                                pdfDocumentModel)));
+                        }
+                    }));
             }
             else
             {
