@@ -34,11 +34,9 @@ namespace Aldario.PdfViewer.Logic.Services {
 		{
 			_logger.Trace($"ENTER {nameof(GetSuffixText)}()");
 			PdfPage pdfPage = searchResultItemModel.PdfDocumentModel.PdfDocument.Pages[searchResultItemModel.PdfSearchFoundText.PageIndex];
-			int charIndex1 = searchResultItemModel.PdfSearchFoundText.CharIndex;
-			int charsCount1 = searchResultItemModel.PdfSearchFoundText.CharsCount;
 			// Clamped so a match ending at the page end gives an empty suffix rather than reading
 			// past it.
-			int charIndex = Math.Min(charIndex1 + charsCount1, pdfPage.Text.CountChars);
+			int charIndex = Math.Min(searchResultItemModel.PdfSearchFoundText.CharIndex + searchResultItemModel.PdfSearchFoundText.CharsCount, pdfPage.Text.CountChars);
 			// Takes up to 21 characters, fewer near the end of the page text.
 			int charsCount = Math.Min(_OFFSET + 1, pdfPage.Text.CountChars - charIndex);
 			string result = pdfPage.Text.GetText(charIndex, charsCount);
