@@ -31,9 +31,9 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
 
         private ISearchResultItemViewModel _currentSearchResult;
 
-        private GridLength _bookmarksViewModelWidth;
+        private GridLength _bookmarksViewWidth;
 
-        private GridLength _searchViewModelWidth;
+        private GridLength _searchViewWidth;
 
         #endregion Private fields
 
@@ -201,16 +201,16 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
 
         public GridLength BookmarksViewWidth
         {
-            get => _bookmarksViewModelWidth;
-            set => SetProperty(ref _bookmarksViewModelWidth, value);
+            get => _bookmarksViewWidth;
+            set => SetProperty(ref _bookmarksViewWidth, value);
         }
 
         public ISearchViewModel SearchViewModel { get; }
 
         public GridLength SearchViewWidth
         {
-            get => _searchViewModelWidth;
-            set => SetProperty(ref _searchViewModelWidth, value);
+            get => _searchViewWidth;
+            set => SetProperty(ref _searchViewWidth, value);
         }
 
         public ObservableCollection<IPdfDocumentViewModel> OpenDocuments { get; }
