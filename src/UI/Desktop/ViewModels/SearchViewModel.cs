@@ -63,7 +63,7 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
             {
                 if (SetProperty(ref _wholeWord, value))
                 {
-                    _logger.Debug("WholeWorld = {0}", value);
+                    _logger.Debug("WholeWord = {0}", value);
                 }
             }
         }
