@@ -27,13 +27,13 @@ namespace Aldario.PdfViewer.UI.Desktop.Attachments.PdfViewer {
 			base.OnAttached();
 			// The handler must be removed in OnDetaching to avoid keeping the behaviour alive
 			// through the viewer.
-			AssociatedObject.DocumentLoaded += new EventHandler(documentLoaded);
+			AssociatedObject.DocumentLoaded += documentLoaded;
 		}
 
 		protected override void OnDetaching()
 		{
 			base.OnDetaching();
-			AssociatedObject.DocumentLoaded -= new EventHandler(documentLoaded);
+			AssociatedObject.DocumentLoaded -= documentLoaded;
 		}
 
 		/// <summary>

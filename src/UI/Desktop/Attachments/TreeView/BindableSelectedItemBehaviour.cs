@@ -25,7 +25,7 @@ namespace Aldario.PdfViewer.UI.Desktop.Attachments.TreeView {
 			base.OnAttached();
 			// Only the view-to-property direction is wired; setting SelectedItem from a binding
 			// does not change the tree's selection.
-			AssociatedObject.SelectedItemChanged += new RoutedPropertyChangedEventHandler<object>(treeViewSelectedItemChanged);
+			AssociatedObject.SelectedItemChanged += treeViewSelectedItemChanged;
 		}
 
 		protected override void OnDetaching()
@@ -34,7 +34,7 @@ namespace Aldario.PdfViewer.UI.Desktop.Attachments.TreeView {
 			// Guards against detaching after the associated tree view is gone.
 			if (AssociatedObject != null)
 			{
-				AssociatedObject.SelectedItemChanged -= new RoutedPropertyChangedEventHandler<object>(treeViewSelectedItemChanged);
+				AssociatedObject.SelectedItemChanged -= treeViewSelectedItemChanged;
 			}
 		}
 
