@@ -78,7 +78,7 @@ namespace Aldario.PdfViewer.UI.Desktop.ViewModels
             {
                 // Only top-level bookmarks are added here; each BookmarkViewModel builds its own
                 // children.
-                foreach (var bookmark in MainViewModel.CurrentDocument?.PdfDocumentModel?.PdfDocument.Bookmarks)
+                foreach (var bookmark in MainViewModel.CurrentDocument.PdfDocumentModel.PdfDocument.Bookmarks)
                 {
                     var bookmarkViewModel = new BookmarkViewModel(new PdfBookmarkModel(bookmark));
 

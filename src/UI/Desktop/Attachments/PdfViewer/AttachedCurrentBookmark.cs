@@ -32,13 +32,13 @@ namespace Aldario.PdfViewer.UI.Desktop.Attachments.PdfViewer {
 					}
 
 					// An action takes precedence over a destination when a bookmark has both.
-					if (viewModel.PdfBookmarkModel?.PdfBookmark.Action != null)
+					if (viewModel.PdfBookmarkModel.PdfBookmark.Action != null)
 					{
-						processAction(pdfViewer, viewModel.PdfBookmarkModel?.PdfBookmark?.Action);
+						processAction(pdfViewer, viewModel.PdfBookmarkModel.PdfBookmark.Action);
 					}
-					else if (viewModel.PdfBookmarkModel?.PdfBookmark.Destination != null)
+					else if (viewModel.PdfBookmarkModel.PdfBookmark.Destination != null)
 					{
-						processDestination(pdfViewer, viewModel.PdfBookmarkModel?.PdfBookmark.Destination);
+						processDestination(pdfViewer, viewModel.PdfBookmarkModel.PdfBookmark.Destination);
 					}
 				}
 			}

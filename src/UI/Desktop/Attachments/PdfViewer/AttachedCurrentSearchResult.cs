@@ -29,7 +29,7 @@ namespace Aldario.PdfViewer.UI.Desktop.Attachments.PdfViewer {
 					var model = searchResultItemViewModel.SearchResultItemModel;
 					if (model?.PdfSearchFoundText != null)
 					{
-						Patagames.Pdf.Net.PdfSearch.FoundText pdfSearchFoundText = searchResultItemViewModel.SearchResultItemModel.PdfSearchFoundText;
+						var pdfSearchFoundText = model.PdfSearchFoundText;
 						pdfViewer.HighlightText(
 							pdfSearchFoundText.PageIndex,
 							pdfSearchFoundText.CharIndex,
